@@ -1,0 +1,5 @@
+namespace Particle
+{
+	public enum ParticleName {
+	}
+}
