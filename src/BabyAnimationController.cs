@@ -67,8 +67,7 @@ public class BabyAnimationController : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves the eye to a fixed point over one second, then tweens back to the position read after
-    /// the wait.
+    /// Moves the eye to a fixed point over one second, then tweens back to where it started.
     /// </summary>
     public IEnumerator Left_EyeBallMovement()
     {
@@ -77,12 +76,11 @@ public class BabyAnimationController : MonoBehaviour
         delay = 0f;
         loopType = iTween.LoopType.none;
         EaseType = iTween.EaseType.linear;
+        Vector3 startPoint = LeyeBall.transform.position;
 
         iTween.MoveTo(LeyeBall, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
         yield return new WaitForSeconds(time);
-        // The position is read after the first tween, so the return target may not be the starting
-        // point.
-        iTween.MoveTo(LeyeBall, iTween.Hash("x", LeyeBall.transform.position.x, "y", LeyeBall.transform.position.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+        iTween.MoveTo(LeyeBall, iTween.Hash("x", startPoint.x, "y", startPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
     }
 
     public IEnumerator Right_EyeBallMovement()
@@ -92,10 +90,11 @@ public class BabyAnimationController : MonoBehaviour
         delay = 0f;
         loopType = iTween.LoopType.none;
         EaseType = iTween.EaseType.linear;
+        Vector3 startPoint = ReyeBall.transform.position;
 
         iTween.MoveTo(ReyeBall, iTween.Hash("x", EndPoint.x, "y", EndPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
         yield return new WaitForSeconds(time);
-        iTween.MoveTo(ReyeBall, iTween.Hash("x", ReyeBall.transform.position.x, "y", ReyeBall.transform.position.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
+        iTween.MoveTo(ReyeBall, iTween.Hash("x", startPoint.x, "y", startPoint.y, "time", time, "easetype", EaseType, "delay", delay, "looptype", loopType));
     }
     /// <summary>
     /// This has no body beyond a zero-length wait.

@@ -21,6 +21,7 @@ public class GScroller : MonoBehaviour {
     private void K_ElementShirt(int index)
     {
         GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(Path + index.ToString() + ")");
+        MessageToExpItems();
         // Expects a "sceneUnlock" object; this call has no null guard, unlike the nipple and toy
         // handlers.
         GameObject.Find("sceneUnlock").GetComponent<unlockScene>().UpdateStatus(LockThingsIndex.lockShirts);

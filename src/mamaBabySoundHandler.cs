@@ -6,15 +6,13 @@ public class mamaBabySoundHandler : MonoBehaviour
     public AudioClip[] sound;
     static AudioSource source;
 
-    /// <summary>
-    /// The static list is created once per type load and never cleared, so each Start appends its
-    /// clips after earlier ones.
-    /// </summary>
-    private static List<AudioClip> _sound = new List<AudioClip>();
+    private static List<AudioClip> _sound;
 
     // Use this for initialization
     void Start()
     {
+        // Recreated on every Start, so clip i is always the current level's.
+        _sound = new List<AudioClip>();
         source = GetComponent<AudioSource>();
         foreach(AudioClip clip in sound)
         {
@@ -30,9 +28,13 @@ public class mamaBabySoundHandler : MonoBehaviour
 
     public static void playClip(int index, bool isLoop = true)
     {
+        source.clip = _sound[index];
+        source.loop = isLoop;
+        source.Play();
     }
 
     public static void stopSound()
     {
+        source.Stop();
     }
 }

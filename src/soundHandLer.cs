@@ -28,9 +28,13 @@ public class soundHandLer : MonoBehaviour
 
     public static void playClip(int index, bool isLoop = true)
     {
+        source.clip = _sound[index];
+        source.loop = isLoop;
+        source.Play();
     }
 
     public static void stopSound()
     {
+        source.Stop();
     }
 }

@@ -11,8 +11,7 @@ namespace Particle
 	}
 
 	/// <summary>
-	/// Entries pair a ParticleName with its ParticleSystem; Play has an empty body, so nothing
-	/// reads them here.
+	/// Entries pair a ParticleName with its ParticleSystem; Play plays every assigned one.
 	/// </summary>
 	[HelpURL("https://docs.unity3d.com/ScriptReference/HelpURLAttribute.html")]
 	public class ParticleManager : MonoBehaviour {
@@ -23,7 +22,13 @@ namespace Particle
 	
 		public void Play()
 		{
-		
+			foreach (ParticleItem item in particleItem)
+			{
+				if (item.particleObject != null)
+				{
+					item.particleObject.Play();
+				}
+			}
 		}
 	}
 }
