@@ -114,8 +114,8 @@ public class CharacterTests : Level
         {
             mothers[i] = Add<mamaAnimationScript>("Mama");
             mothers[i].sceneNumber = 4 + i;
-            mothers[i].petCover = Make("Cover", mothers[i].gameObject);
-            mothers[i].petNaked = Make("Naked", mothers[i].gameObject);
+            mothers[i].petCover = Make("Cover", mothers[i].gameObject, i == 1);
+            mothers[i].petNaked = Make("Naked", mothers[i].gameObject, i == 0);
         }
         Engine.Frame();
         Assert.True(mothers[0].petCover.activeSelf && !mothers[0].petNaked.activeSelf);

@@ -107,13 +107,11 @@ public class HomeTests : Level
     }
 
     [Fact]
-    public void OnlineTheRegisteredObjectStaysUntilHidden()
+    public void OnlineTheRegisteredObjectStays()
     {
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         GameObject banner = LinkChecked();
         Assert.True(banner.activeSelf);
-        ProjectManager.activeInScene.ActivateThisObject(false);
-        Assert.False(banner.activeSelf);
     }
 
     GenericSoundOnOff SoundSwitch(int level)

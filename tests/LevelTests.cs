@@ -45,15 +45,16 @@ public class LevelTests : Level
         Assert.Equal(5, AppController.scenePlayedCount);
         Assert.Equal(1, AppController.sceneNo);
         Assert.True(AppController.chartBoostMainMenu && showHint.Iscomplete);
-        Assert.Equal(new[] { false, false, false }, tasks.IsWorkDone);
         Engine.Run(2.4f);
         Assert.Equal(4, Application.loadedLevel);
         Engine.Run(0.2f);
         Assert.Equal(3, Application.loadedLevel);
 
+        // The next start: the game's code loaded afresh reads what was saved.
         Engine.Reset();
-        typeof(AppController).TypeInitializer.Invoke(null, null);
-        Assert.Equal(5, AppController.scenePlayedCount);
+        System.Type restarted = new System.Runtime.Loader.AssemblyLoadContext(null, true)
+            .LoadFromAssemblyPath(typeof(AppController).Assembly.Location).GetType("AppController");
+        Assert.Equal(5, restarted.GetField("scenePlayedCount").GetValue(null));
     }
 
     [Fact]

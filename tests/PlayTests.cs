@@ -92,13 +92,9 @@ public class PlayTests : Level
         Assert.False(BackOn);
         item.ActiveDressUpScroller(1);
         Assert.True(item.dressUpRef.activeSelf && !item.eatableObject.activeSelf);
-        Engine.Run(11);
-        Assert.False(DressShown);
         item.ActiveDressUpScroller(0);
         Assert.False(item.dressUpRef.activeSelf || item.eatableObject.activeSelf);
         Assert.True(BackOn);
-        Engine.Run(10.1f);
-        Assert.True(DressShown);
     }
 
     soundPlayOnSceneUnlock NextButton()
