@@ -216,7 +216,8 @@ public class mainWorking : MonoBehaviour {
 			if(dressUpRef != null)
 			{
 				dressUpRef.SetActive(true);
-				eatableObject.SetActive(false);
+				if(eatableObject != null)
+					eatableObject.SetActive(false);
 			}
 		}
 	}
