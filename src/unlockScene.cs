@@ -77,15 +77,15 @@ public class unlockScene : MonoBehaviour {
 		{
 			ProjectManager.MFX.Play(SoundName.achievement);
 		}			
-		bool flag = true;
+		bool allWorkDone = true;
 		// indexNumber must be inside IsWorkDone. Repeating an index changes nothing but the sound.
 		IsWorkDone[indexNumber] = true;
 		for(int i = 0;i<IsWorkDone.Length;i++){
 			if(!IsWorkDone[i]){
-				flag = false;
+				allWorkDone = false;
 			}
 		}
-		isSceneComplete = flag;
+		isSceneComplete = allWorkDone;
 
 	}
 
