@@ -3,11 +3,11 @@ using UnityEngine.UI;
 
 public class IAPCaller : MonoBehaviour 
 {
-	GoogleAnalyticsV4 obj;
+	GoogleAnalyticsV4 googleAnalytics;
 
 	void Start()
 	{
-		obj = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> ();
+		googleAnalytics = GameObject.Find ("GAv4").GetComponent<GoogleAnalyticsV4> ();
 	}
 
 	public void CallUnityIAP() 
@@ -20,7 +20,7 @@ public class IAPCaller : MonoBehaviour
 
 	public void OnClickedShowLog ()
 	{
-		obj.LogEvent ("AdFree", "BuyButtonClicked", "MainMenu", 3);
+		googleAnalytics.LogEvent ("AdFree", "BuyButtonClicked", "MainMenu", 3);
 	}
 
 
